@@ -1,0 +1,108 @@
+using UnityEngine;
+
+public class foulFinderGround : MonoBehaviour
+{
+
+	public GameObject ball;
+	private float timeDelay;
+	private bool timeBool;
+	public float timedelayForFoul;
+
+	private bool countDounStart;
+	private bool startCount;
+	public AudioClip foulSound,cheerSound;
+
+	// Use this for initialization
+	void Start ()
+	{
+		timedelayForFoul = 0;
+		timeBool = false;
+		countDounStart = false;
+		startCount = false;
+	}
+	
+	/// <summary>
+	/// A contact starts a 2 s delay before the foul is scored. Further contacts do not reset that
+	/// timer.
+	/// </summary>
+	void OnCollisionEnter (Collision col)
+	{
+		if (hit.Justonce) {
+			startCount = true;
+			if (ball.transform.position.z > 12f) {
+				if (PlayerPrefs.GetString ("SOUND") == "ON") {
+					audio.PlayOneShot (foulSound);
+				}
+			} else {
+
+				if (PlayerPrefs.GetString ("SOUND") == "ON") {
+					audio.PlayOneShot (foulSound);
+				}
+
+
+			}
+
+		}
+		
+		 
+	}
+
+	void Update ()
+	{
+		if (timeBool) {
+			timeDelay += Time.deltaTime;
+			
+			if (timeDelay >= 1.0f) {
+			
+				timeBool = false;
+				
+				hit.rePosition = true;
+			}
+		}
+		if (countDounStart) {
+			
+			countDounStart = false;
+			timedelayForFoul = 0f;
+			
+			timeBool = true;
+			
+			hit.rePosition = true;
+			// service cycles 1..4, since 4 wraps to 0 and is then incremented to 1. gamePlay is
+			// cleared only on services 1 and 2.
+			if(hit.service>=4)
+			{
+				hit.service=0;
+			}
+			hit.service++;
+				
+			if (hit.service<=2) {
+			hit.gamePlay = false;
+			}
+			
+			// Both branches credit the second bat, so the ball's z does not change who scores.
+			if (ball.transform.position.z > 12f) {
+				
+				cameraScript.batSecondScore++;
+				
+			} else {
+				
+				cameraScript.batSecondScore++;
+				
+			}
+		}
+
+
+		if (startCount) {
+			timedelayForFoul += Time.deltaTime;
+			if (timedelayForFoul >= 2.0f) {
+				startCount = false;
+				countDounStart = true;
+			
+			}
+		}
+		
+
+
+		
+	}
+}
