@@ -174,6 +174,7 @@ public class cameraScript : MonoBehaviour
 				Time.timeScale = 1;
 				gamePaused = false;
 				Application.LoadLevel ("mainGui");
+				mainMenu.ScreenNo = 0;
 			}
 			if (GUI.Button (new Rect (485, 650, 272, 66), "", myskin.customStyles [29])) {
 				Time.timeScale = 1;
