@@ -109,7 +109,7 @@ public class hit : MonoBehaviour {
 						ontimeForceAtStart = false;
 						gamePlay = true;
 						Justonce = true;
-						
+						Touchme = false;
 					}
 					
 				}
