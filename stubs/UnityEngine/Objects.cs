@@ -85,8 +85,10 @@ namespace UnityEngine {
 		public Vector3 position;
 		public Vector3 eulerAngles;
 
+		public Quaternion rotation { get { return Quaternion.Euler (eulerAngles.x, eulerAngles.y, eulerAngles.z); } }
+
 		public Vector3 InverseTransformPoint (Vector3 point) {
-			return Quaternion.Inverse (Quaternion.Euler (eulerAngles.x, eulerAngles.y, eulerAngles.z)) * (point - position);
+			return Quaternion.Inverse (rotation) * (point - position);
 		}
 	}
 
@@ -150,7 +152,7 @@ namespace UnityEngine {
 			float halfHeight = point.z * (float) Math.Tan (Math.PI / 6);
 			float halfWidth = halfHeight * Screen.width / Screen.height;
 			Vector3 local = new Vector3 ((point.x / Screen.width * 2 - 1) * halfWidth, (point.y / Screen.height * 2 - 1) * halfHeight, point.z);
-			return transform.position + Quaternion.Euler (transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z) * local;
+			return transform.position + transform.rotation * local;
 		}
 	}
 
