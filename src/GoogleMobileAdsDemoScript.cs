@@ -33,6 +33,9 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 		#else
 		string adUnitId = "unexpected_platform";
 		#endif
+		if (bannerView != null) {
+			bannerView.Destroy();
+		}
 		bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
 		bannerView.AdLoaded += HandleAdLoaded;
 		bannerView.AdFailedToLoad += HandleAdFailedToLoad;
@@ -55,6 +58,9 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 		#endif
 		
 		// Create an interstitial.
+		if (interstitial != null) {
+			interstitial.Destroy();
+		}
 		interstitial = new InterstitialAd(adUnitId);
 		// Register for ad events.
 		interstitial.AdLoaded += HandleInterstitialLoaded;

@@ -106,10 +106,12 @@ public class cameraScript : MonoBehaviour
 			audio.PlayOneShot (lose);
 			GoogleMobileAdsDemoScript.ShowInterstitial();
 		}
-		// OnGUI runs more than once per frame, so this timer adds deltaTime several times a frame.
+		// OnGUI runs more than once per frame, so this timer adds deltaTime on the repaint alone.
 		// It also stalls while timeScale is 0.
 		if (TimeFOrFlickToShoot <= 5) {
-			TimeFOrFlickToShoot += Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) {
+				TimeFOrFlickToShoot += Time.deltaTime;
+			}
 			GUI.DrawTexture (new Rect (300, 250, 656, 75), flickToShoot);
 		}
 		
@@ -187,7 +189,10 @@ public class cameraScript : MonoBehaviour
 				Time.timeScale = 1;
 				gamePaused = false;
 				PlayerPrefs.SetInt ("" + playerlevel, 1);
-				mainMenu.opponentSelectedCountry++;
+				// After the last opponent, Next plays that opponent again.
+				if (mainMenu.opponentSelectedCountry < mainMenu.opponentList.Length - 1) {
+					mainMenu.opponentSelectedCountry++;
+				}
 				gameWin = false;
 				Application.LoadLevel ("Table tenis");
 

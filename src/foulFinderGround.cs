@@ -55,8 +55,12 @@ public class foulFinderGround : MonoBehaviour
 			if (timeDelay >= 1.0f) {
 			
 				timeBool = false;
-				
-				hit.rePosition = true;
+				timeDelay = 0;
+				// Places the ball again only while it still waits for a swipe, so a serve or a rally
+				// that began in that second goes on.
+				if (!hit.Justonce) {
+					hit.rePosition = true;
+				}
 			}
 		}
 		if (countDounStart) {

@@ -81,7 +81,9 @@ public class hit : MonoBehaviour {
 		if(!Justonce)
 		{
 		
-			timeTouch += Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) {
+				timeTouch += Time.deltaTime;
+			}
 			
 			
 			if(Input.GetMouseButtonDown(0)&&!Touchme)

@@ -88,7 +88,9 @@ public class mainMenu : MonoBehaviour {
 			// Splash stays about 12 seconds; splashtime is static, so it shows only once per run.
 			if( splashtime <= 12)
 			{
-				splashtime += Time.deltaTime;
+				if (Event.current.type == EventType.Repaint) {
+					splashtime += Time.deltaTime;
+				}
 			}
 			else
 			{			
@@ -471,11 +473,11 @@ public class mainMenu : MonoBehaviour {
 			
 						// Shows the versus screen for about 2 seconds before loading the match
 						// scene.
-						if (timeToStart <= 2) {
+						if (timeToStart <= 2 && Event.current.type == EventType.Repaint) {
 								timeToStart += Time.deltaTime;
 						}
 			
-						if (timeToStart > 2) {
+						if (timeToStart > 2 && Event.current.type == EventType.Repaint) {
 								Application.LoadLevel ("Table tenis");
 						}
 				}

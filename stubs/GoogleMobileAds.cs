@@ -46,6 +46,10 @@ namespace GoogleMobileAds.Api {
 		public void Show () {
 			Console.WriteLine ("ad " + GetType ().Name + ".Show");
 		}
+
+		public void Destroy () {
+			Console.WriteLine ("ad " + GetType ().Name + ".Destroy");
+		}
 	}
 
 	public class BannerView : AdView {

@@ -115,6 +115,10 @@ public class MatchTests {
 		Assert.Equal (2, hit.service);
 		Assert.False (hit.Justonce);
 		Assert.Equal (2.605378f, Ball.position.x);
+		Game.Match (Game.Serve);
+		hit.service = 2;
+		Game.Run ("collide floor\nwait 3.1");
+		Assert.True (Ball.position.z < 8);
 	}
 
 	[Fact]
@@ -179,6 +183,11 @@ public class MatchTests {
 		Assert.Contains ("scene Table tenis", Game.Run ("click 930 680"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("3"));
 		Assert.Equal (3, mainMenu.opponentSelectedCountry);
+		mainMenu.opponentSelectedCountry = 9;
+		Game.Run ("wait 0.1");
+		cameraScript.batOneScore = 11;
+		Game.Run ("wait 0.02\nclick 930 680\nwait 0.1");
+		Assert.Equal (9, mainMenu.opponentSelectedCountry);
 		Game.Run ("wait 0.1");
 		cameraScript.batOneScore = 11;
 		Assert.Contains ("scene Table tenis", Game.Run ("wait 0.02\nclick 620 680"));

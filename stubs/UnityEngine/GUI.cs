@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's immediate-mode GUI, screen, input and time (GUI, GUIStyle, GUISkin,
-// Screen, Input, Time): nothing is drawn; every GUI call is recorded as a line of the frame's
+// Event, Screen, Input, Time): nothing is drawn; every GUI call is recorded as a line of the frame's
 // screen, and input comes from the start's typed commands.
 using System.Collections.Generic;
 
@@ -76,6 +76,18 @@ namespace UnityEngine {
 	public class GUISkin : Object {
 		public GUIStyle label = new GUIStyle { name = "label" };
 		public GUIStyle[] customStyles = new GUIStyle[0];
+	}
+
+	/// <summary>
+	/// The event that OnGUI handles: here OnGUI runs once a frame, and that call is the repaint.
+	/// </summary>
+	public class Event {
+		public static Event current = new Event ();
+		public EventType type = EventType.Repaint;
+	}
+
+	public enum EventType {
+		Repaint
 	}
 
 	public static class Screen {
