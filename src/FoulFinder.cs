@@ -34,7 +34,7 @@ public class FoulFinder : MonoBehaviour {
 	void OnGUI(){
 	// GUI rects below use a 1280x800 reference layout scaled to the screen; on 1920x1200, x=400
 	// draws at 600.
-	Vector3 scale = new Vector3(Screen.width / 1280f, Screen.height /800f, 1);
+	Vector3 scale = new Vector3(Screen.width / cameraScript.ScreenWidth, Screen.height / cameraScript.ScreenHeight, 1);
 	GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		
 		

@@ -72,7 +72,7 @@ public class mainMenu : MonoBehaviour {
 	void OnGUI () {
 		// Layout is drawn for 1280x800 and stretched to the real screen size, so all the Rects
 		// below are in those units.
-		Vector3 screenScale = new Vector3((float) Screen.width / 1280.0f, (float) Screen.height / 800, 1);
+		Vector3 screenScale = new Vector3(Screen.width / cameraScript.ScreenWidth, Screen.height / cameraScript.ScreenHeight, 1);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, screenScale);
 		GUIStyle textStyle = new GUIStyle(GUI.skin.label);
 		textStyle.normal.textColor = Color.red;
@@ -83,7 +83,7 @@ public class mainMenu : MonoBehaviour {
 		if (ScreenNo == 8) {
 			
 			
-			GUI.DrawTexture (new Rect (0, 0, 1280, 800), splashTexture);
+			GUI.DrawTexture (new Rect (0, 0, cameraScript.ScreenWidth, cameraScript.ScreenHeight), splashTexture);
 			
 			// Splash stays about 12 seconds; splashtime is static, so it shows only once per run.
 			if( splashtime <= 12)
@@ -102,7 +102,7 @@ public class mainMenu : MonoBehaviour {
 		if (ScreenNo == 0) {
 			
 			
-			GUI.DrawTexture (new Rect (0, 0, 1280, 800), bgImage);
+			GUI.DrawTexture (new Rect (0, 0, cameraScript.ScreenWidth, cameraScript.ScreenHeight), bgImage);
 			GUI.DrawTexture (new Rect (250, 106, 771, 408), gamelogo);
 			
 			if (GUI.Button(new Rect(0, 0, 256,256), "", skin.customStyles[48])) {
@@ -181,7 +181,7 @@ public class mainMenu : MonoBehaviour {
 		
 		
 		if (ScreenNo == 1) {
-			GUI.DrawTexture (new Rect (0, 0, 1280, 800), bgImage);
+			GUI.DrawTexture (new Rect (0, 0, cameraScript.ScreenWidth, cameraScript.ScreenHeight), bgImage);
 			GUI.DrawTexture (new Rect (205, 140, 880, 117), EnterNameTexture);
 			GUI.DrawTexture (new Rect (340,320,612,158), WitePati);
 			
@@ -209,7 +209,7 @@ public class mainMenu : MonoBehaviour {
 		
 		if (ScreenNo == 2) {
 			
-			GUI.DrawTexture (new Rect (0, 0, 1280, 800), bgImage);
+			GUI.DrawTexture (new Rect (0, 0, cameraScript.ScreenWidth, cameraScript.ScreenHeight), bgImage);
 			GUI.DrawTexture (new Rect (215,110,872, 131), SelectPlayer);
 			
 			if (GUI.Button (new Rect (30, 255, 226, 164), "", skin.customStyles [7])) {
@@ -315,8 +315,8 @@ public class mainMenu : MonoBehaviour {
 		if (ScreenNo == 3) {
 			
 			
-			GUI.DrawTexture (new Rect (0, 0, 1280, 800), bgImage);
-			GUI.DrawTexture (new Rect (0,0,1280, 259), SelectOpponent);
+			GUI.DrawTexture (new Rect (0, 0, cameraScript.ScreenWidth, cameraScript.ScreenHeight), bgImage);
+			GUI.DrawTexture (new Rect (0,0,cameraScript.ScreenWidth, 259), SelectOpponent);
 			
 			if (GUI.Button (new Rect (30, 255, 226, 164), "", skin.customStyles [17])) {
 				if (PlayerPrefs.GetString("SOUND") == "ON") {
@@ -462,7 +462,7 @@ public class mainMenu : MonoBehaviour {
 		
 
 		if (ScreenNo == 4) {
-						GUI.DrawTexture (new Rect (0, 0, 1280, 800), bgImage);
+						GUI.DrawTexture (new Rect (0, 0, cameraScript.ScreenWidth, cameraScript.ScreenHeight), bgImage);
 						GUI.DrawTexture (new Rect (580, 300, 125, 104), vsTexture);
 						GUI.DrawTexture (new Rect (300, 595, 798, 169), getReadyTexture);
 			
@@ -484,7 +484,7 @@ public class mainMenu : MonoBehaviour {
 		
 		if (ScreenNo == 6) {
 			
-			GUI.DrawTexture (new Rect (0, 0, 1280, 800), bgImage);
+			GUI.DrawTexture (new Rect (0, 0, cameraScript.ScreenWidth, cameraScript.ScreenHeight), bgImage);
 			GUI.DrawTexture (new Rect (200, 110, 905, 561), whiteBorder);
 			GUI.DrawTexture (new Rect (330, 160, 653, 209), QuitTexture);
 			if (GUI.Button (new Rect (460, 440, 162, 91), "", skin.customStyles [36])) {
