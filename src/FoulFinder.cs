@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class FoulFinder : MonoBehaviour {
 	private float timeDelay;
-	private bool timeBool;
+	private bool waitToReposition;
 	
 	public AudioClip CheekSound;
 	public AudioClip BooSound;
@@ -146,7 +146,7 @@ public class FoulFinder : MonoBehaviour {
 		{
 			restartMyballAfterFoul=false;
 			timedelayFoul=0;
-			timeBool=true;
+			waitToReposition=true;
 			if(hit.lastBatFind==1){
 				
 				cameraScript.batSecondScore++;
@@ -157,12 +157,12 @@ public class FoulFinder : MonoBehaviour {
 				cameraScript.batOneScore++;
 			}
 		}
-		if(timeBool == true)
+		if(waitToReposition == true)
 		{
 			timeDelay=timeDelay+Time.deltaTime;
 			if(timeDelay >= 1)
 			{
-				timeBool=false;
+				waitToReposition=false;
 				timeDelay=0;
 				hit.rePosition=true;
 			}

@@ -5,10 +5,10 @@ public class foulFinderGround : MonoBehaviour
 
 	public GameObject ball;
 	private float timeDelay;
-	private bool timeBool;
+	private bool waitToReposition;
 	public float timedelayForFoul;
 
-	private bool countDounStart;
+	private bool scoreFoul;
 	private bool startCount;
 	public AudioClip foulSound,cheerSound;
 
@@ -16,8 +16,8 @@ public class foulFinderGround : MonoBehaviour
 	void Start ()
 	{
 		timedelayForFoul = 0;
-		timeBool = false;
-		countDounStart = false;
+		waitToReposition = false;
+		scoreFoul = false;
 		startCount = false;
 	}
 	
@@ -49,12 +49,12 @@ public class foulFinderGround : MonoBehaviour
 
 	void Update ()
 	{
-		if (timeBool) {
+		if (waitToReposition) {
 			timeDelay += Time.deltaTime;
 			
 			if (timeDelay >= 1.0f) {
 			
-				timeBool = false;
+				waitToReposition = false;
 				timeDelay = 0;
 				// Places the ball again only while it still waits for a swipe, so a serve or a rally
 				// that began in that second goes on.
@@ -63,12 +63,12 @@ public class foulFinderGround : MonoBehaviour
 				}
 			}
 		}
-		if (countDounStart) {
+		if (scoreFoul) {
 			
-			countDounStart = false;
+			scoreFoul = false;
 			timedelayForFoul = 0f;
 			
-			timeBool = true;
+			waitToReposition = true;
 			
 			hit.rePosition = true;
 			// service cycles 1..4, since 4 wraps to 0 and is then incremented to 1. gamePlay is
@@ -100,7 +100,7 @@ public class foulFinderGround : MonoBehaviour
 			timedelayForFoul += Time.deltaTime;
 			if (timedelayForFoul >= 2.0f) {
 				startCount = false;
-				countDounStart = true;
+				scoreFoul = true;
 			
 			}
 		}
